@@ -45,8 +45,13 @@ namespace FieldHospital.Mod
             enumPicker.AddOptions(_enumNames);
 
             int enumIndex = Array.IndexOf(_enumNamesLookup, Data.GetInt("TriggerType"));
-            // A stored value not offered in the picker falls back to the first sorted entry.
-            if (enumIndex < 0) enumIndex = 0;
+            // A stored value not offered in the picker falls back to the first sorted entry, which is
+            // stored so that the inputs match what the picker shows.
+            if (enumIndex < 0)
+            {
+                enumIndex = 0;
+                Data.SetInt("TriggerType", _enumNamesLookup[0]);
+            }
             enumPicker.value = enumIndex;
         }
 

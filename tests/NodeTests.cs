@@ -71,8 +71,10 @@ public class NodeTests
         Assert.Equal("Output data TriggerNode, Input count Int32", Shown(node));
 
         Assert.Equal(2, Assign<TriggerNode>(Data()).enumPicker.value);
-        // A stored kind that the picker leaves out selects the first entry.
-        Assert.Equal(0, Assign<TriggerNode>(Data("TriggerType", "2")).enumPicker.value);
+        // A stored kind that the picker leaves out selects the first entry, and the node takes its inputs.
+        node = Assign<TriggerNode>(Data("TriggerType", "2"));
+        Assert.Equal(0, node.enumPicker.value);
+        Assert.Equal("Output data TriggerNode, Input count Int32", Shown(node));
     }
 
     [Fact]
