@@ -8,7 +8,7 @@ namespace FieldHospital.Mod
 {
     public class TriggerNode : Node
     {
-        private List<String> _enumNames = null;
+        private List<string> _enumNames = null;
         private int[] _enumNamesLookup = null;
 
         public override void AssignNodeData(FSM.NodeData data)
